@@ -32,6 +32,7 @@ namespace SocketServerTest
             // EndAccept must use the listening socket passed as state.
             Socket clientSocket = listenSocket.EndAccept(ar);
             Console.Out.WriteLine("we are connected !!!");
+            clientSocket.Close();
         }
 	}
 }
